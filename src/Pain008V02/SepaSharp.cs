@@ -605,10 +605,1327 @@ namespace SepaSharp.Pain008V02
             }
         }
     }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="Document", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    [System.Xml.Serialization.XmlRootAttribute("Document", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02", IsNullable=false)]
+    public class Document
+    {
+        private CustomerDirectDebitInitiationV02 cstmrDrctDbtInitn;
+
+        [System.Xml.Serialization.XmlElementAttribute("CstmrDrctDbtInitn", Order=0)]
+        public CustomerDirectDebitInitiationV02 CstmrDrctDbtInitn
+        {
+            get
+            {
+                return this.cstmrDrctDbtInitn;
+            }
+            set
+            {
+                this.cstmrDrctDbtInitn = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="CustomerDirectDebitInitiationV02", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class CustomerDirectDebitInitiationV02
+    {
+        private GroupHeader39 grpHdr;
+
+        private PaymentInstructionInformation4[] pmtInf;
+
+        [System.Xml.Serialization.XmlElementAttribute("GrpHdr", Order=0)]
+        public GroupHeader39 GrpHdr
+        {
+            get
+            {
+                return this.grpHdr;
+            }
+            set
+            {
+                this.grpHdr = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("PmtInf", Order=1)]
+        public PaymentInstructionInformation4[] PmtInf
+        {
+            get
+            {
+                return this.pmtInf;
+            }
+            set
+            {
+                this.pmtInf = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="GroupHeader39", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class GroupHeader39
+    {
+        private string msgId;
+
+        private System.DateTime creDtTm;
+
+        private string nbOfTxs;
+
+        private decimal ctrlSum;
+
+        private bool ctrlSumSpecified;
+
+        private PartyIdentification32 initgPty;
+
+        [System.Xml.Serialization.XmlElementAttribute("MsgId", Order=0)]
+        public string MsgId
+        {
+            get
+            {
+                return this.msgId;
+            }
+            set
+            {
+                this.msgId = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("CreDtTm", Order=1)]
+        public System.DateTime CreDtTm
+        {
+            get
+            {
+                return this.creDtTm;
+            }
+            set
+            {
+                this.creDtTm = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("NbOfTxs", Order=2)]
+        public string NbOfTxs
+        {
+            get
+            {
+                return this.nbOfTxs;
+            }
+            set
+            {
+                this.nbOfTxs = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("CtrlSum", Order=3)]
+        public decimal CtrlSum
+        {
+            get
+            {
+                return this.ctrlSum;
+            }
+            set
+            {
+                this.ctrlSum = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CtrlSumSpecified
+        {
+            get
+            {
+                return this.ctrlSumSpecified;
+            }
+            set
+            {
+                this.ctrlSumSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("InitgPty", Order=4)]
+        public PartyIdentification32 InitgPty
+        {
+            get
+            {
+                return this.initgPty;
+            }
+            set
+            {
+                this.initgPty = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PartyIdentification32", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class PartyIdentification32
+    {
+        private string nm;
+
+        private PostalAddress6 pstlAdr;
+
+        private Party6Choice id;
+
+        [System.Xml.Serialization.XmlElementAttribute("Nm", Order=0)]
+        public string Nm
+        {
+            get
+            {
+                return this.nm;
+            }
+            set
+            {
+                this.nm = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("PstlAdr", Order=1)]
+        public PostalAddress6 PstlAdr
+        {
+            get
+            {
+                return this.pstlAdr;
+            }
+            set
+            {
+                this.pstlAdr = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Id", Order=2)]
+        public Party6Choice Id
+        {
+            get
+            {
+                return this.id;
+            }
+            set
+            {
+                this.id = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="Party6Choice", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class Party6Choice
+    {
+        private OrganisationIdentification4 orgId;
+
+        private PersonIdentification5 prvtId;
+
+        [System.Xml.Serialization.XmlElementAttribute("OrgId", Order=0)]
+        public OrganisationIdentification4 OrgId
+        {
+            get
+            {
+                return this.orgId;
+            }
+            set
+            {
+                this.orgId = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("PrvtId", Order=1)]
+        public PersonIdentification5 PrvtId
+        {
+            get
+            {
+                return this.prvtId;
+            }
+            set
+            {
+                this.prvtId = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="OrganisationIdentification4", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class OrganisationIdentification4
+    {
+        private GenericOrganisationIdentification1[] othr;
+
+        [System.Xml.Serialization.XmlElementAttribute("Othr", Order=0)]
+        public GenericOrganisationIdentification1[] Othr
+        {
+            get
+            {
+                return this.othr;
+            }
+            set
+            {
+                this.othr = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="GenericOrganisationIdentification1", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class GenericOrganisationIdentification1
+    {
+        private string id;
+
+        [System.Xml.Serialization.XmlElementAttribute("Id", Order=0)]
+        public string Id
+        {
+            get
+            {
+                return this.id;
+            }
+            set
+            {
+                this.id = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PersonIdentification5", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class PersonIdentification5
+    {
+        private GenericPersonIdentification1[] othr;
+
+        [System.Xml.Serialization.XmlElementAttribute("Othr", Order=0)]
+        public GenericPersonIdentification1[] Othr
+        {
+            get
+            {
+                return this.othr;
+            }
+            set
+            {
+                this.othr = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="GenericPersonIdentification1", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class GenericPersonIdentification1
+    {
+        private string id;
+
+        private PersonIdentificationSchemeName1Choice schmeNm;
+
+        [System.Xml.Serialization.XmlElementAttribute("Id", Order=0)]
+        public string Id
+        {
+            get
+            {
+                return this.id;
+            }
+            set
+            {
+                this.id = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("SchmeNm", Order=1)]
+        public PersonIdentificationSchemeName1Choice SchmeNm
+        {
+            get
+            {
+                return this.schmeNm;
+            }
+            set
+            {
+                this.schmeNm = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PersonIdentificationSchemeName1Choice", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class PersonIdentificationSchemeName1Choice
+    {
+        private string prtry;
+
+        [System.Xml.Serialization.XmlElementAttribute("Prtry", Order=0)]
+        public string Prtry
+        {
+            get
+            {
+                return this.prtry;
+            }
+            set
+            {
+                this.prtry = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PaymentInstructionInformation4", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class PaymentInstructionInformation4
+    {
+        private string pmtInfId;
+
+        private PaymentMethod2Code pmtMtd;
+
+        private bool btchBookg;
+
+        private bool btchBookgSpecified;
+
+        private string nbOfTxs;
+
+        private decimal ctrlSum;
+
+        private bool ctrlSumSpecified;
+
+        private PaymentTypeInformation20 pmtTpInf;
+
+        private System.DateTime reqdColltnDt;
+
+        private PartyIdentification32 cdtr;
+
+        private CashAccount16 cdtrAcct;
+
+        private BranchAndFinancialInstitutionIdentification4 cdtrAgt;
+
+        private ChargeBearerType1Code chrgBr;
+
+        private bool chrgBrSpecified;
+
+        private PartyIdentification32 cdtrSchmeId;
+
+        private DirectDebitTransactionInformation9[] drctDbtTxInf;
+
+        [System.Xml.Serialization.XmlElementAttribute("PmtInfId", Order=0)]
+        public string PmtInfId
+        {
+            get
+            {
+                return this.pmtInfId;
+            }
+            set
+            {
+                this.pmtInfId = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("PmtMtd", Order=1)]
+        public PaymentMethod2Code PmtMtd
+        {
+            get
+            {
+                return this.pmtMtd;
+            }
+            set
+            {
+                this.pmtMtd = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("BtchBookg", Order=2)]
+        public bool BtchBookg
+        {
+            get
+            {
+                return this.btchBookg;
+            }
+            set
+            {
+                this.btchBookg = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BtchBookgSpecified
+        {
+            get
+            {
+                return this.btchBookgSpecified;
+            }
+            set
+            {
+                this.btchBookgSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("NbOfTxs", Order=3)]
+        public string NbOfTxs
+        {
+            get
+            {
+                return this.nbOfTxs;
+            }
+            set
+            {
+                this.nbOfTxs = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("CtrlSum", Order=4)]
+        public decimal CtrlSum
+        {
+            get
+            {
+                return this.ctrlSum;
+            }
+            set
+            {
+                this.ctrlSum = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CtrlSumSpecified
+        {
+            get
+            {
+                return this.ctrlSumSpecified;
+            }
+            set
+            {
+                this.ctrlSumSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("PmtTpInf", Order=5)]
+        public PaymentTypeInformation20 PmtTpInf
+        {
+            get
+            {
+                return this.pmtTpInf;
+            }
+            set
+            {
+                this.pmtTpInf = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("ReqdColltnDt", DataType="date", Order=6)]
+        public System.DateTime ReqdColltnDt
+        {
+            get
+            {
+                return this.reqdColltnDt;
+            }
+            set
+            {
+                this.reqdColltnDt = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Cdtr", Order=7)]
+        public PartyIdentification32 Cdtr
+        {
+            get
+            {
+                return this.cdtr;
+            }
+            set
+            {
+                this.cdtr = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("CdtrAcct", Order=8)]
+        public CashAccount16 CdtrAcct
+        {
+            get
+            {
+                return this.cdtrAcct;
+            }
+            set
+            {
+                this.cdtrAcct = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("CdtrAgt", Order=9)]
+        public BranchAndFinancialInstitutionIdentification4 CdtrAgt
+        {
+            get
+            {
+                return this.cdtrAgt;
+            }
+            set
+            {
+                this.cdtrAgt = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("ChrgBr", Order=10)]
+        public ChargeBearerType1Code ChrgBr
+        {
+            get
+            {
+                return this.chrgBr;
+            }
+            set
+            {
+                this.chrgBr = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ChrgBrSpecified
+        {
+            get
+            {
+                return this.chrgBrSpecified;
+            }
+            set
+            {
+                this.chrgBrSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("CdtrSchmeId", Order=11)]
+        public PartyIdentification32 CdtrSchmeId
+        {
+            get
+            {
+                return this.cdtrSchmeId;
+            }
+            set
+            {
+                this.cdtrSchmeId = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("DrctDbtTxInf", Order=12)]
+        public DirectDebitTransactionInformation9[] DrctDbtTxInf
+        {
+            get
+            {
+                return this.drctDbtTxInf;
+            }
+            set
+            {
+                this.drctDbtTxInf = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PaymentTypeInformation20", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class PaymentTypeInformation20
+    {
+        private ServiceLevel8Choice svcLvl;
+
+        private LocalInstrument2Choice lclInstrm;
+
+        private SequenceType1Code seqTp;
+
+        private bool seqTpSpecified;
+
+        [System.Xml.Serialization.XmlElementAttribute("SvcLvl", Order=0)]
+        public ServiceLevel8Choice SvcLvl
+        {
+            get
+            {
+                return this.svcLvl;
+            }
+            set
+            {
+                this.svcLvl = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("LclInstrm", Order=1)]
+        public LocalInstrument2Choice LclInstrm
+        {
+            get
+            {
+                return this.lclInstrm;
+            }
+            set
+            {
+                this.lclInstrm = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("SeqTp", Order=2)]
+        public SequenceType1Code SeqTp
+        {
+            get
+            {
+                return this.seqTp;
+            }
+            set
+            {
+                this.seqTp = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SeqTpSpecified
+        {
+            get
+            {
+                return this.seqTpSpecified;
+            }
+            set
+            {
+                this.seqTpSpecified = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="ServiceLevel8Choice", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class ServiceLevel8Choice
+    {
+        private string cd;
+
+        [System.Xml.Serialization.XmlElementAttribute("Cd", Order=0)]
+        public string Cd
+        {
+            get
+            {
+                return this.cd;
+            }
+            set
+            {
+                this.cd = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="LocalInstrument2Choice", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class LocalInstrument2Choice
+    {
+        private string cd;
+
+        [System.Xml.Serialization.XmlElementAttribute("Cd", Order=0)]
+        public string Cd
+        {
+            get
+            {
+                return this.cd;
+            }
+            set
+            {
+                this.cd = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="CashAccount16", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class CashAccount16
+    {
+        private AccountIdentification4Choice id;
+
+        [System.Xml.Serialization.XmlElementAttribute("Id", Order=0)]
+        public AccountIdentification4Choice Id
+        {
+            get
+            {
+                return this.id;
+            }
+            set
+            {
+                this.id = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AccountIdentification4Choice", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class AccountIdentification4Choice
+    {
+        private string iban;
+
+        private GenericAccountIdentification1 othr;
+
+        [System.Xml.Serialization.XmlElementAttribute("IBAN", Order=0)]
+        public string IBAN
+        {
+            get
+            {
+                return this.iban;
+            }
+            set
+            {
+                this.iban = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Othr", Order=1)]
+        public GenericAccountIdentification1 Othr
+        {
+            get
+            {
+                return this.othr;
+            }
+            set
+            {
+                this.othr = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="GenericAccountIdentification1", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class GenericAccountIdentification1
+    {
+        private string id;
+
+        [System.Xml.Serialization.XmlElementAttribute("Id", Order=0)]
+        public string Id
+        {
+            get
+            {
+                return this.id;
+            }
+            set
+            {
+                this.id = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="BranchAndFinancialInstitutionIdentification4", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class BranchAndFinancialInstitutionIdentification4
+    {
+        private FinancialInstitutionIdentification7 finInstnId;
+
+        [System.Xml.Serialization.XmlElementAttribute("FinInstnId", Order=0)]
+        public FinancialInstitutionIdentification7 FinInstnId
+        {
+            get
+            {
+                return this.finInstnId;
+            }
+            set
+            {
+                this.finInstnId = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="FinancialInstitutionIdentification7", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class FinancialInstitutionIdentification7
+    {
+        private string bic;
+
+        private GenericFinancialIdentification1 othr;
+
+        [System.Xml.Serialization.XmlElementAttribute("BIC", Order=0)]
+        public string BIC
+        {
+            get
+            {
+                return this.bic;
+            }
+            set
+            {
+                this.bic = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Othr", Order=1)]
+        public GenericFinancialIdentification1 Othr
+        {
+            get
+            {
+                return this.othr;
+            }
+            set
+            {
+                this.othr = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="GenericFinancialIdentification1", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class GenericFinancialIdentification1
+    {
+        private string id;
+
+        [System.Xml.Serialization.XmlElementAttribute("Id", Order=0)]
+        public string Id
+        {
+            get
+            {
+                return this.id;
+            }
+            set
+            {
+                this.id = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="DirectDebitTransactionInformation9", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class DirectDebitTransactionInformation9
+    {
+        private PaymentIdentification1 pmtId;
+
+        private ActiveOrHistoricCurrencyAndAmount instdAmt;
+
+        private DirectDebitTransaction6 drctDbtTx;
+
+        private BranchAndFinancialInstitutionIdentification4 dbtrAgt;
+
+        private PartyIdentification32 dbtr;
+
+        private CashAccount16 dbtrAcct;
+
+        private RemittanceInformation5 rmtInf;
+
+        [System.Xml.Serialization.XmlElementAttribute("PmtId", Order=0)]
+        public PaymentIdentification1 PmtId
+        {
+            get
+            {
+                return this.pmtId;
+            }
+            set
+            {
+                this.pmtId = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("InstdAmt", Order=1)]
+        public ActiveOrHistoricCurrencyAndAmount InstdAmt
+        {
+            get
+            {
+                return this.instdAmt;
+            }
+            set
+            {
+                this.instdAmt = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("DrctDbtTx", Order=2)]
+        public DirectDebitTransaction6 DrctDbtTx
+        {
+            get
+            {
+                return this.drctDbtTx;
+            }
+            set
+            {
+                this.drctDbtTx = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("DbtrAgt", Order=3)]
+        public BranchAndFinancialInstitutionIdentification4 DbtrAgt
+        {
+            get
+            {
+                return this.dbtrAgt;
+            }
+            set
+            {
+                this.dbtrAgt = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Dbtr", Order=4)]
+        public PartyIdentification32 Dbtr
+        {
+            get
+            {
+                return this.dbtr;
+            }
+            set
+            {
+                this.dbtr = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("DbtrAcct", Order=5)]
+        public CashAccount16 DbtrAcct
+        {
+            get
+            {
+                return this.dbtrAcct;
+            }
+            set
+            {
+                this.dbtrAcct = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("RmtInf", Order=6)]
+        public RemittanceInformation5 RmtInf
+        {
+            get
+            {
+                return this.rmtInf;
+            }
+            set
+            {
+                this.rmtInf = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PaymentIdentification1", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class PaymentIdentification1
+    {
+        private string endToEndId;
+
+        [System.Xml.Serialization.XmlElementAttribute("EndToEndId", Order=0)]
+        public string EndToEndId
+        {
+            get
+            {
+                return this.endToEndId;
+            }
+            set
+            {
+                this.endToEndId = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="DirectDebitTransaction6", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class DirectDebitTransaction6
+    {
+        private MandateRelatedInformation6 mndtRltdInf;
+
+        [System.Xml.Serialization.XmlElementAttribute("MndtRltdInf", Order=0)]
+        public MandateRelatedInformation6 MndtRltdInf
+        {
+            get
+            {
+                return this.mndtRltdInf;
+            }
+            set
+            {
+                this.mndtRltdInf = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="MandateRelatedInformation6", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class MandateRelatedInformation6
+    {
+        private string mndtId;
+
+        private System.DateTime dtOfSgntr;
+
+        private bool dtOfSgntrSpecified;
+
+        private bool amdmntInd;
+
+        private bool amdmntIndSpecified;
+
+        private AmendmentInformationDetails6 amdmntInfDtls;
+
+        [System.Xml.Serialization.XmlElementAttribute("MndtId", Order=0)]
+        public string MndtId
+        {
+            get
+            {
+                return this.mndtId;
+            }
+            set
+            {
+                this.mndtId = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("DtOfSgntr", DataType="date", Order=1)]
+        public System.DateTime DtOfSgntr
+        {
+            get
+            {
+                return this.dtOfSgntr;
+            }
+            set
+            {
+                this.dtOfSgntr = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DtOfSgntrSpecified
+        {
+            get
+            {
+                return this.dtOfSgntrSpecified;
+            }
+            set
+            {
+                this.dtOfSgntrSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("AmdmntInd", Order=2)]
+        public bool AmdmntInd
+        {
+            get
+            {
+                return this.amdmntInd;
+            }
+            set
+            {
+                this.amdmntInd = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AmdmntIndSpecified
+        {
+            get
+            {
+                return this.amdmntIndSpecified;
+            }
+            set
+            {
+                this.amdmntIndSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("AmdmntInfDtls", Order=3)]
+        public AmendmentInformationDetails6 AmdmntInfDtls
+        {
+            get
+            {
+                return this.amdmntInfDtls;
+            }
+            set
+            {
+                this.amdmntInfDtls = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AmendmentInformationDetails6", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class AmendmentInformationDetails6
+    {
+        private string orgnlMndtId;
+
+        private CashAccount16 orgnlDbtrAcct;
+
+        [System.Xml.Serialization.XmlElementAttribute("OrgnlMndtId", Order=0)]
+        public string OrgnlMndtId
+        {
+            get
+            {
+                return this.orgnlMndtId;
+            }
+            set
+            {
+                this.orgnlMndtId = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("OrgnlDbtrAcct", Order=1)]
+        public CashAccount16 OrgnlDbtrAcct
+        {
+            get
+            {
+                return this.orgnlDbtrAcct;
+            }
+            set
+            {
+                this.orgnlDbtrAcct = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="ActiveOrHistoricCurrencyAndAmount", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class ActiveOrHistoricCurrencyAndAmount
+    {
+        private string ccy;
+
+        private decimal value;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Ccy
+        {
+            get
+            {
+                return this.ccy;
+            }
+            set
+            {
+                this.ccy = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public decimal Value
+        {
+            get
+            {
+                return this.value;
+            }
+            set
+            {
+                this.value = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PostalAddress6", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class PostalAddress6
+    {
+        private string pstCd;
+
+        private string twnNm;
+
+        private string ctry;
+
+        private string[] adrLine;
+
+        [System.Xml.Serialization.XmlElementAttribute("PstCd", Order=0)]
+        public string PstCd
+        {
+            get
+            {
+                return this.pstCd;
+            }
+            set
+            {
+                this.pstCd = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("TwnNm", Order=1)]
+        public string TwnNm
+        {
+            get
+            {
+                return this.twnNm;
+            }
+            set
+            {
+                this.twnNm = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Ctry", Order=2)]
+        public string Ctry
+        {
+            get
+            {
+                return this.ctry;
+            }
+            set
+            {
+                this.ctry = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("AdrLine", Order=3)]
+        public string[] AdrLine
+        {
+            get
+            {
+                return this.adrLine;
+            }
+            set
+            {
+                this.adrLine = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="RemittanceInformation5", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class RemittanceInformation5
+    {
+        private string[] ustrd;
+
+        [System.Xml.Serialization.XmlElementAttribute("Ustrd", Order=0)]
+        public string[] Ustrd
+        {
+            get
+            {
+                return this.ustrd;
+            }
+            set
+            {
+                this.ustrd = value;
+            }
+        }
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="TaxAuthorisation1", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class TaxAuthorisation1
+    {
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="DatePeriodDetails", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class DatePeriodDetails
+    {
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="TaxAmount1", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public class TaxAmount1
+    {
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PaymentMethod2Code", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public enum PaymentMethod2Code
+    {
+        DD,
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="ChargeBearerType1Code", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public enum ChargeBearerType1Code
+    {
+        DEBT,
+        CRED,
+        SHAR,
+        SLEV,
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="SequenceType1Code", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public enum SequenceType1Code
+    {
+        FRST,
+        RCUR,
+        FNAL,
+        OOFF,
+    }
+
+    [System.Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="TaxRecordPeriod1Code", Namespace="urn:iso:std:iso:20022:tech:xsd:pain.008.001.02")]
+    public enum TaxRecordPeriod1Code
+    {
+    }
 }
 
 namespace SepaSharp
 {
+    /// <summary>Schema d'echange : SEPA (EUR) ou COPS (XPF).</summary>
+    public enum SepaScheme
+    {
+        Sepa,
+        Cops,
+    }
+
+    /// <summary>Traitement des lignes inexploitables : ecartees, conservees avec avertissement, ou blocage.</summary>
+    public enum InvalidRowHandling
+    {
+        Skip,
+        Warn,
+        Fail,
+    }
+
     /// <summary>
     /// Generation settings. Any option the constructor does not set starts at the CLR default:
     /// BatchBooking, ForceRcur, MultiCurrency and IncludeCreditorAddress are false, and
