@@ -680,10 +680,14 @@ namespace SepaSharp
                             if (oMdId.Length > 0) amdDtls.OrgnlMndtId = oMdId;
                             else result.Warnings.Add(RefLigne(row) + "ancienne RUM composee uniquement de caracteres non autorises : OrgnlMndtId omis.");
                         }
-                        // OrgnlDbtrAcct is always filled once an amendment is emitted. When there
-                        // is no valid old IBAN, SMNDA is written as Othr/Id in its place.
-                        amdDtls.OrgnlDbtrAcct = new SepaSharp.Pain008V02.CashAccount16();
-                        amdDtls.OrgnlDbtrAcct.Id = new SepaSharp.Pain008V02.AccountIdentification4Choice();
+                        // OrgnlDbtrAcct is filled only when the IBAN changed: a change of RUM alone
+                        // leaves it out. When the old IBAN is not valid, SMNDA is written as Othr/Id
+                        // in its place.
+                        if (amendIban)
+                        {
+                            amdDtls.OrgnlDbtrAcct = new SepaSharp.Pain008V02.CashAccount16();
+                            amdDtls.OrgnlDbtrAcct.Id = new SepaSharp.Pain008V02.AccountIdentification4Choice();
+                        }
                         string oIban = CleanIban(oldIban);
                         // The old IBAN must pass the same form check, and the checksum when that
                         // option is on, that new debtor IBANs go through.
@@ -694,7 +698,7 @@ namespace SepaSharp
                         {
                             amdDtls.OrgnlDbtrAcct.Id.IBAN = oIban;
                         }
-                        else
+                        else if (amendIban)
                         {
                             amdDtls.OrgnlDbtrAcct.Id.Othr = new SepaSharp.Pain008V02.GenericAccountIdentification1();
                             amdDtls.OrgnlDbtrAcct.Id.Othr.Id = "SMNDA";

@@ -92,8 +92,9 @@ namespace SepaSharp.Tests
 
             Assert.Equal(new[] { "true", "true", "true" }, Values(result.Xml, "AmdmntInd"));
             Assert.Equal(new[] { "RUM-ANCIENNE" }, Values(result.Xml, "OrgnlMndtId"));
-            // Rows in document order: FRST 0, 2 then RCUR 1.
-            Assert.Equal(new[] { "SMNDA", "SMNDA", "FR7630001007941234567890185" }, Values(result.Xml, "OrgnlDbtrAcct"));
+            // Rows in document order: FRST 0, 2 then RCUR 1. Row 0 changed only its RUM, so it
+            // names no old account.
+            Assert.Equal(new[] { "RUM-ANCIENNE", "SMNDA", "FR7630001007941234567890185" }, Values(result.Xml, "AmdmntInfDtls"));
             Assert.StartsWith("[Client C2] ancien IBAN 'FR76-ANCIEN'", Assert.Single(result.Warnings, w => w.Contains("ancien IBAN")));
 
             var options = new SepaGeneratorOptions();
