@@ -663,18 +663,17 @@ namespace SepaSharp
                     string newMandat = GetString(row, "Mandat").Trim();
                     string oldIban = GetString(row, "Temp_OLD_IBAN").Trim();
                     string newIban = GetString(row, "IBANtrx").Trim();
-                    // amendBic flags a change of RUM, not of BIC. A blank old RUM never counts as
-                    // an amendment.
-                    bool amendBic = oldMandat.Length > 0 && oldMandat != newMandat;
+                    // A blank old RUM never counts as an amendment.
+                    bool amendMandat = oldMandat.Length > 0 && oldMandat != newMandat;
                     // The IBANs are compared after spaces are removed and case is ignored, so a
                     // change in formatting alone does not trigger an amendment.
                     bool amendIban = oldIban.Length > 0 && CleanIban(oldIban) != CleanIban(newIban);
-                    if (Options.EmitMandateAmendments && (amendBic || amendIban))
+                    if (Options.EmitMandateAmendments && (amendMandat || amendIban))
                     {
                         tx.DrctDbtTx.MndtRltdInf.AmdmntInd = true;
                         tx.DrctDbtTx.MndtRltdInf.AmdmntIndSpecified = true;
                         var amdDtls = new SepaSharp.Pain008V02.AmendmentInformationDetails6();
-                        if (amendBic)
+                        if (amendMandat)
                         {
                             string oMdId = Trunc(Sepa(oldMandat), 35);
                             if (oMdId.Length > 0) amdDtls.OrgnlMndtId = oMdId;
