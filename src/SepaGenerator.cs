@@ -332,12 +332,12 @@ namespace SepaSharp
             pmt.PmtTpInf = new SepaSharp.Pain001V02.PaymentTypeInformation1();
             pmt.PmtTpInf.SvcLvl = new SepaSharp.Pain001V02.ServiceLevel2Choice();
 
-            SepaSharp.Pain001V02.ServiceLevel1Code v2;
+            SepaSharp.Pain001V02.ServiceLevel1Code svcLvlCode;
             // An empty code means SEPA. An unknown code also falls back to SEPA rather than
             // failing.
-            if (!Enum.TryParse<SepaSharp.Pain001V02.ServiceLevel1Code>(DefaultIfEmpty(GetString(h, "PmtTpInf_SvcLvl_Cd"), "SEPA"), out v2))
-                v2 = SepaSharp.Pain001V02.ServiceLevel1Code.SEPA;
-            pmt.PmtTpInf.SvcLvl.Cd = v2;
+            if (!Enum.TryParse<SepaSharp.Pain001V02.ServiceLevel1Code>(DefaultIfEmpty(GetString(h, "PmtTpInf_SvcLvl_Cd"), "SEPA"), out svcLvlCode))
+                svcLvlCode = SepaSharp.Pain001V02.ServiceLevel1Code.SEPA;
+            pmt.PmtTpInf.SvcLvl.Cd = svcLvlCode;
             pmt.PmtTpInf.SvcLvl.CdSpecified = true;
 
             pmt.ReqdExctnDt = GetDate(h, "DateTransaction", now.Date);
@@ -353,7 +353,7 @@ namespace SepaSharp
 
             // The parsed enum value, not the raw column, is what the currency check compares with
             // SEPA/NURG.
-            string svcLvl = v2.ToString();
+            string svcLvl = svcLvlCode.ToString();
             var txList = new List<SepaSharp.Pain001V02.CreditTransferTransactionInformation1>();
             decimal ctrlSum = 0m;
             int maxDecimals = 0;
