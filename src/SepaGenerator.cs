@@ -217,12 +217,11 @@ namespace SepaSharp
 
                 if (Options.IncludeCreditorAddress)
                 {
-                    SepaSharp.Pain001V03.PostalAddress6 adr = AddressV03(
+                    tx.Cdtr.PstlAdr = AddressV03(
                         GetString(row, "Adr_PstCd"),
                         GetString(row, "Adr_TwnNm"),
                         GetString(row, "Adr_Ctry"),
                         GetString(row, "Adr_AdrLine"));
-                    tx.Cdtr.PstlAdr = adr;
                 }
 
                 tx.CdtrAcct = new SepaSharp.Pain001V03.CashAccount16();
