@@ -2172,7 +2172,7 @@ namespace SepaSharp
         }
 
         /// <summary>
-        /// Rejette les prélèvements sans colonnes MandateId / MandateSignatureDate (défaut : true).
+        /// Rejette les prélèvements sans colonnes Mandat / DteSign (défaut : true).
         /// </summary>
         public bool RequireMandateData
         {
